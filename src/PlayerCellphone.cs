@@ -69,7 +69,10 @@ public class PlayerCellphone : MonoBehaviour
             {
                 _anim.CrossFade("Michael_Phone_Talk", 0.1f);
             }
-            _anim.CrossFade("Michael_Phone_Idle", 0.4f);
+            else
+            {
+                _anim.CrossFade("Michael_Phone_Idle", 0.4f);
+            }
         }
 
         if (showCellphone)

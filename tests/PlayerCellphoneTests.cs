@@ -54,6 +54,8 @@ public class PlayerCellphoneTests
     {
         Assert.Contains("Talk", Run("Backspace", "1", "talk"));
         Assert.Contains("Idle", Run("idle"));
+        Assert.Contains("Talk", Run("g"));
+        Assert.Contains("Idle", Run("g"));
         Assert.Contains("shown False", Run("talk", "Backspace"));
     }
 }
