@@ -13,21 +13,17 @@ public static class Program
         var phone = new PlayerCellphone
         {
             _anim = anim,
-            phoneObject = new GameObject(),
+            phoneObject = new GameObject { activeSelf = false },
             phoneRect = new RectTransform(),
             playerGun = new PlayerGun { weapons = Objects(5) },
             player = new PlayerControl(),
             cellPhoneInt = new CellPhoneIntract { screens = Objects(3) }
         };
-        phone.phoneObject.SetActive(false);
         phone.phoneRect.anchoredPosition.y = -191f;
         return phone;
     }
 
-    static GameObject[] Objects(int count)
-    {
-        return Enumerable.Range(0, count).Select(i => new GameObject()).ToArray();
-    }
+    static GameObject[] Objects(int count) => Enumerable.Range(0, count).Select(i => new GameObject()).ToArray();
 
     public static string Run(PlayerCellphone phone, string command)
     {
@@ -76,8 +72,7 @@ public static class Program
     static void Main()
     {
         var phone = Build();
-        string line;
-        while ((line = Console.ReadLine()) != null)
+        while (Console.ReadLine() is string line)
         {
             Console.WriteLine(Run(phone, line));
         }

@@ -13,7 +13,6 @@ public class MonoBehaviour
 
     public void StartCoroutine(string methodName) => Resume((IEnumerator)Call(methodName));
 
-    // A frame: Update, then the coroutines that are due.
     public void RunFrame()
     {
         clock += Time.deltaTime;
@@ -41,7 +40,7 @@ public record WaitForSeconds(float seconds);
 
 public class GameObject
 {
-    public bool activeSelf { get; private set; } = true;
+    public bool activeSelf = true;
 
     public void SetActive(bool value) => activeSelf = value;
 }
@@ -94,11 +93,7 @@ public class Animator
     public Dictionary<string, (string next, float length)> exits = new();
     Dictionary<int, float> weights = new();
 
-    public void CrossFade(string stateName, float transitionDuration)
-    {
-        state = stateName;
-        stateTime = 0f;
-    }
+    public void CrossFade(string stateName, float transitionDuration) => (state, stateTime) = (stateName, 0f);
 
     public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new(state);
 
@@ -106,7 +101,6 @@ public class Animator
 
     public float GetLayerWeight(int layerIndex) => weights.GetValueOrDefault(layerIndex);
 
-    // Called by the host after the scripts.
     public void Advance()
     {
         stateTime += Time.deltaTime;

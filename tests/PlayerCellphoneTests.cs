@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 public class PlayerCellphoneTests
@@ -6,12 +7,7 @@ public class PlayerCellphoneTests
 
     string Run(params string[] commands)
     {
-        string line = null;
-        foreach (var command in commands)
-        {
-            line = Program.Run(phone, command);
-        }
-        return line;
+        return commands.Aggregate("", (line, command) => Program.Run(phone, command));
     }
 
     [Fact]
