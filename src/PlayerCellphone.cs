@@ -37,6 +37,7 @@ public class PlayerCellphone : MonoBehaviour
                 cellPhoneInt.ResetScreen();
 
                 showCellphone = false;
+                StopCoroutine("PhoneRoutine");
                 StartCoroutine("PhoneRoutine");
             }
         }
@@ -130,6 +131,7 @@ public class PlayerCellphone : MonoBehaviour
             _anim.CrossFade("Michael_Phone_Putback", 0.1f);
         }
 
+        StopCoroutine("PhoneRoutine");
         StartCoroutine("PhoneRoutine");
     }
 
@@ -151,8 +153,7 @@ public class PlayerCellphone : MonoBehaviour
             }
             else
             {
-                // After 0.8 s the putback should be finished. If a forced hide sets hidePhoneFast
-                // during this wait, it is cleared here.
+                // After 0.8 s the putback should be finished.
                 yield return new WaitForSeconds(0.8f);
                 phoneObject.SetActive(false);
                 hidePhoneFast = false;

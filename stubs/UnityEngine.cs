@@ -13,6 +13,8 @@ public class MonoBehaviour
 
     public void StartCoroutine(string methodName) => Resume((IEnumerator)Call(methodName));
 
+    public void StopCoroutine(string methodName) => routines.RemoveAll(r => $"{r.routine}".Contains($"<{methodName}>"));
+
     public void RunFrame()
     {
         clock += Time.deltaTime;

@@ -18,6 +18,7 @@ public class PlayerCellphoneTests
         Assert.Contains("weight 1.00, object True", Run("Backspace", "0.5"));
         Assert.Contains("weight 0.80, object False", Run("0.4"));
         Assert.Contains("weight 0.00, object False, y -191.0", Run("1"));
+        Assert.Contains("object True", Run("Backspace", "1", "Backspace", "g", "Backspace", "1"));
     }
 
     [Theory]
@@ -29,6 +30,7 @@ public class PlayerCellphoneTests
     public void EachFlagHidesAShownPhoneAtOnce(string flag)
     {
         Assert.Matches("shown False.* weight 0.50, object False.* screens 0$", Run("Backspace", "1", "screen 2", flag, "0.1"));
+        Assert.Contains("weight 0.00, object False", Run(flag, "Backspace", "0.1", flag, "1"));
     }
 
     [Fact]
